@@ -56,12 +56,12 @@ namespace UnityEngine
 
     public static class Time
     {
-        static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        static readonly DateTime start = System.Diagnostics.Process.GetCurrentProcess().StartTime;
 
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static int frameCount { get; private set; }
-        public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
+        public static float realtimeSinceStartup => (float)(DateTime.Now - start).TotalSeconds;
 
         // a new frame: game time moves on by step seconds
         public static void Step(float step)
