@@ -68,10 +68,10 @@ public class JobTests
         Assert.DoesNotContain("コマンド：", log.ToString());
 
         Player.Line("Home");
+        Player.Line("type hello");
         Assert.True(Find<Text>("resource").enabled && Find<Text>("scene").enabled && Find<Image>("panel").enabled);
         Assert.Contains("version -  Ver0.00001.A - 2024/2/5", Find<Text>("resource").text);
         Assert.Contains("scene0 - intro_menu\n scene1 - NOP", Find<Text>("scene").text);
-        Player.Line("type hello");
         Player.Line("Return");
         Assert.Contains("コマンド：hello", log.ToString());
 
