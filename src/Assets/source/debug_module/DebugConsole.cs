@@ -59,7 +59,7 @@ public class DebugConsole : MonoBehaviour
                                     "\n mono_user_size(KB) -  " + (resource_manager.mono_user_size/1000) +
                                     "\n runtime_mem_size(KB) -  " + (resource_manager.runtime_mem_size/1000) +
                                     "\n total_alloc_mem_size(KB) -  " + (resource_manager.total_alloc_mem_size/1000) +
-                                    "\n version -  " + Game_Define.SOFT_VIRSION +
+                                    "\n version -  " + Game_Define.SOFT_VERSION +
                                     "\n~~~~~~~~~~~~~~~~~~~~~~~~~~~";
     }
 

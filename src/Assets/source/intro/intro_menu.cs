@@ -4,14 +4,14 @@ using UnityEngine.UI;
 public class intro_menu : MonoBehaviour
 {
     public GameObject[] GameObject;
-    static Text virsionText;
+    static Text versionText;
 
     // Use this for initialization
     void Start()
     {
-        virsionText = GameObject[0].GetComponent<Text>();
+        versionText = GameObject[0].GetComponent<Text>();
 
-        virsionText.text = "version：" + Game_Define.SOFT_VIRSION;
+        versionText.text = "version：" + Game_Define.SOFT_VERSION;
     }
 
     public void Onclick_NewGame()
