@@ -9,7 +9,7 @@ public class DebugConsole : MonoBehaviour
     private static Text resource_info;
     private static Text scene_info;
     private static GameObject input_cons;
-    private static Image panels;
+    private static Image panel;
     static TMP_InputField inputField; // テキスト入力フィールドの参照
     static string command;             // コマンドを格納する変数
 
@@ -24,7 +24,7 @@ public class DebugConsole : MonoBehaviour
         scene_info    = ConsoleText[1].GetComponent<Text>();
         input_cons = ConsoleText[2];
         inputField = ConsoleText[2].GetComponent<TMP_InputField>();
-        panels = ConsoleText[3].GetComponent<Image>();
+        panel = ConsoleText[3].GetComponent<Image>();
     }
 
     /// <summary>
@@ -96,7 +96,7 @@ public class DebugConsole : MonoBehaviour
             {
                 resource_info.enabled = true;
                 scene_info.enabled = true;
-                panels.enabled = true;
+                panel.enabled = true;
                 input_cons.SetActive(true);
 
                 disp_console = true;
@@ -106,7 +106,7 @@ public class DebugConsole : MonoBehaviour
             {
                 resource_info.enabled = false;
                 scene_info.enabled = false;
-                panels.enabled = false;
+                panel.enabled = false;
                 input_cons.SetActive(false);
 
                 disp_console = false;
