@@ -7,13 +7,13 @@ using Xunit;
 // the scripts keep static state
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// each job as the example runs it: its scenes, frames and typed lines
-public class JobTests
+// each part of the game as the example runs it: its scenes, frames and typed lines
+public class GameTests
 {
     readonly StringWriter log = new();
     static readonly string[] table0 = { "sys_main", "Debug_console", "intro_menu" };
 
-    public JobTests() => Console.SetOut(log);
+    public GameTests() => Console.SetOut(log);
 
     static string[] Scenes() => SceneManager.loaded.Select(s => s.name).ToArray();
 
